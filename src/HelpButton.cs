@@ -7,9 +7,9 @@ public class HelpButton : MonoBehaviour
     }
 
     void OnButtonClick(object arg) {
-        // Only the Help button raises HelpLevel. The payload must be a boxed ButtonName or the
+        // Only the Help button raises HelpLevel. The payload must be a boxed ButtonTypes or the
         // cast throws.
-        if ((ButtonName)arg == ButtonName.Help) {
+        if ((ButtonTypes)arg == ButtonTypes.help) {
             EventManager.SetEvent("HelpLevel", null);
         }
     }

@@ -16,7 +16,7 @@ public class HelpOpenMessage : MonoBehaviour {
     }
 
     void OnButtonClick(object arg) {
-        if ((ButtonName) arg == ButtonName.Help) {
+        if ((ButtonTypes) arg == ButtonTypes.help) {
         }
     }
 

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ButtonClick : MonoBehaviour
+{
+    public ButtonTypes type;
+
+    void OnMouseUpAsButton()
+    {
+        EventManager.SetEvent("OnButtonClick", type);
+    }
+}

@@ -1,0 +1,7 @@
+public static class PlayerData
+{
+    public static void TextIsOpen()
+    {
+        LevelBuilder.instance.curLevel++;
+    }
+}
