@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 
 public class LevelBuilder : MonoBehaviour
@@ -8,7 +9,7 @@ public class LevelBuilder : MonoBehaviour
 
     public bool en = true;
 
-    private string filePatch = @"Assets\\Resources\\";
+    private string filePatch = "Assets/Resources/";
     private string fileExt = ".txt";
 
     void Awake()
@@ -16,8 +17,14 @@ public class LevelBuilder : MonoBehaviour
         instance = this;
     }
 
+    void Start()
+    {
+        EventManager.Subscribe("NewLevel", arg => LoadLevel(curLevel));
+    }
+
     void SaveFile(string fileName, string fileData)
     {
+        File.WriteAllText(filePatch + fileName + fileExt, fileData);
     }
 
     /// <summary>
