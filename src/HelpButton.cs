@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class HelpButton : MonoBehaviour
 {
-    public HelpButton()
-    {
-    }
-
     void OnButtonClick(object arg) {
         // Only the Help button raises HelpLevel. The payload must be a boxed ButtonTypes or the
         // cast throws.

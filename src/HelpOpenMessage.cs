@@ -12,9 +12,6 @@ public class HelpOpenMessage : MonoBehaviour {
     public SpriteRenderer sr1, sr2;
     public TextMesh tm;
 
-    public HelpOpenMessage() {
-    }
-
     void OnButtonClick(object arg) {
         if ((ButtonTypes) arg == ButtonTypes.help) {
         }

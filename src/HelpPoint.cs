@@ -3,8 +3,6 @@ using DG.Tweening;
 
 public class HelpPoint : MonoBehaviour {
     public SpriteRenderer sr;
-    public HelpPoint() {
-    }
 
     /// <summary>
     /// Only alpha changes. It fades in over 0.3 s and out faster over 0.1 s.

@@ -3,8 +3,6 @@ using UnityEngine;
 public class Letter : MonoBehaviour {
     public Quaternion startRotation;
     public TextMesh text;
-    public Letter() {
-    }
 
     private void Awake()
     {
