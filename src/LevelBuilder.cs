@@ -9,7 +9,7 @@ public class LevelBuilder : MonoBehaviour
 
     public bool en = true;
 
-    private string filePatch = "Assets/Resources/";
+    private string filePath = "Assets/Resources/";
     private string fileExt = ".txt";
 
     void Awake()
@@ -24,7 +24,7 @@ public class LevelBuilder : MonoBehaviour
 
     void SaveFile(string fileName, string fileData)
     {
-        File.WriteAllText(filePatch + fileName + fileExt, fileData);
+        File.WriteAllText(filePath + fileName + fileExt, fileData);
     }
 
     /// <summary>
